@@ -1,0 +1,88 @@
+using UnityEngine;
+
+/// <summary>
+/// Soap lather for both hands; receives MessageReceived while the soap or sponge is moved, and
+/// shares the lather alpha through the static bubblecolor.
+/// </summary>
+public class bubbleactivation : MonoBehaviour {
+	public GameObject soap;
+	public GameObject bubbles;
+	public GameObject spong;
+	public GameObject lefthand;
+	public GameObject righthand;
+	private SpriteRenderer bubblerendrer;
+	public static Color bubblecolor;
+	void Awake()
+	{
+		bubblerendrer = bubbles.GetComponent<SpriteRenderer> ();
+	}
+	// Use this for initialization
+	void Start () {
+		// Copy the scene's starting bubble colour so later alpha steps begin from the sprite's own
+		// tint.
+		bubblecolor = new Color (bubblerendrer.color.r,bubblerendrer.color.g,bubblerendrer.color.b,bubblerendrer.color.a);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+	public void MessageReceived () {
+		if (soap.GetComponent<Collider2D>().bounds.Intersects(lefthand.GetComponent<Collider2D>().bounds)) 
+		{
+			// AppController.IsSound is tested for false here, the opposite of the other scripts in
+			// this set.
+			if (GetComponent<AudioSource> ().isPlaying == false && AppController.IsSound == false) {
+				GetComponent<AudioSource>().Play ();
+				
+			}
+			bubbles.SetActive(true);
+			// Soap only raises the lather up to half alpha, one 0.01 step per message; 0.3 needs
+			// 20 messages to reach 0.5.
+			if(bubblecolor.a<0.5f)
+			{
+				bubblecolor.a+=0.01f;
+				Debug.Log(bubblecolor.a);
+				bubblerendrer.color = bubblecolor;
+			}
+		}
+		// The sponge keeps adding lather only once it is past 0.5, so soap must build it first.
+		if (spong.GetComponent<Collider2D>().bounds.Intersects(lefthand.GetComponent<Collider2D>().bounds) && (bubblecolor.a>0.5f)) 
+		{
+			
+			bubblecolor.a+=0.01f;
+			bubblerendrer.color = bubblecolor;
+		}
+		if (soap.GetComponent<Collider2D>().bounds.Intersects(righthand.GetComponent<Collider2D>().bounds)) 
+		{
+			if (GetComponent<AudioSource> ().isPlaying == false && AppController.IsSound == false) {
+				GetComponent<AudioSource>().Play ();
+				
+			}
+			bubbles.SetActive(true);
+			// On the right hand the alpha is not raised, only reapplied, so right-hand soaping
+			// alone never thickens the lather.
+			if(bubblecolor.a<0.5f)
+			{
+				Debug.Log(bubblecolor.a);
+				bubblerendrer.color = bubblecolor;
+			}
+		}
+		// This else stops the audio whenever the sponge is off the right hand, including during
+		// left-hand soaping.
+		if (spong.GetComponent<Collider2D>().bounds.Intersects(righthand.GetComponent<Collider2D>().bounds)) 
+		{
+			if(bubblecolor.a>0.5f)
+			{
+				bubblecolor.a+=0.01f;
+				bubblerendrer.color = bubblecolor;
+			}
+		}
+		else{
+			GetComponent<AudioSource>().Stop ();
+			
+		}
+	}
+	public void MessageReceived2 () {
+		
+	}
+}

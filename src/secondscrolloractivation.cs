@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class secondscrolloractivation : MonoBehaviour {
+	public GameObject[] scrollers;
+	public int scrollernumber;
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (Utility.isClicked_2D (GetComponent<Collider2D> ())) {
+			AppController.isscroller = true;
+			AppController.btnchk = scrollernumber;
+			Debug.Log (AppController.btnchk);
+			// This button's highlight is turned on first, so if it is also in scrollers the loop
+			// below turns it off again.
+			gameObject.transform.GetChild (0).gameObject.SetActive (true);
+			// Expects scrollers to hold at least seven entries.
+			for (int i = 0; i < 7; i++) {
+				scrollers[i].transform.GetChild (0).gameObject.SetActive (false);
+				scrollers[i].GetComponent<Collider2D>().enabled = false;
+			}
+		}
+	}
+}
