@@ -34,9 +34,9 @@ public class AppController : MonoBehaviour {
 	public static Color injurycolor;
 
 	/// <summary>
-	/// Never assigned here, so it stays null until set.
+	/// A wound slot is plated once sunnyplastactivation puts its plaster on; woundchk clears it.
 	/// </summary>
-	public static bool[] isplated;
+	public static bool[] isplated = new bool[4];
 
 	//gemstone selected
 	public static int gemstoneselected = -1;

@@ -185,12 +185,12 @@ public class AppearDisappearSpirite : MonoBehaviour
 			Vector2 inputPosFromRect = new Vector2 (touchPos.x - rectPositionMin.x, touchPos.y - rectPositionMin.y);
 			for (int i = 0; i < dummyTexture.width; i++) {
 				for (int j = 0; j < dummyTexture.height; j++) {
-					// getRWidth is also used for y, so both axes scale the same way.
-					Vector2 tempPosition = new Vector2 (AppController.getRWidth (inputPosFromRect.x) - dummyTexture.width / 2 + i, AppController.getRWidth (inputPosFromRect.y) - dummyTexture.height / 2 + j);
-					// Bounds exclude 0, so the first row and column are never painted.
+					// x goes back to layout units through getRWidth and y through getRHeight.
+					Vector2 tempPosition = new Vector2 (AppController.getRWidth (inputPosFromRect.x) - dummyTexture.width / 2 + i, AppController.getRHeight (inputPosFromRect.y) - dummyTexture.height / 2 + j);
+					// The first row and column count.
 					if (dummyTexture.GetPixel (i, j).a == 1 && 
-					(tempPosition.x < AppController.fingertexture[AppController.fingerselected-1].width && tempPosition.x > 0) &&
-					(tempPosition.y < AppController.fingertexture[AppController.fingerselected-1].height && tempPosition.y > 0) ) 
+					(tempPosition.x < AppController.fingertexture[AppController.fingerselected-1].width && tempPosition.x >= 0) &&
+					(tempPosition.y < AppController.fingertexture[AppController.fingerselected-1].height && tempPosition.y >= 0) ) 
 					{
 						if (isNailColor == false) {
 							// CeilToInt picks the pixel; 12.3 maps to 13.
@@ -218,10 +218,10 @@ public class AppearDisappearSpirite : MonoBehaviour
 			inputPosFromRect = new Vector2 (touchPos.x - rectPositionMin.x, touchPos.y - rectPositionMin.y);
 			for (int i = 0; i < dummyTexture.width; i++) {
 				for (int j = 0; j < dummyTexture.height; j++) {
-					Vector2 tempPosition = new Vector2 (AppController.getRWidth (inputPosFromRect.x) - dummyTexture.width / 2 + i, AppController.getRWidth (inputPosFromRect.y) - dummyTexture.height / 2 + j);
+					Vector2 tempPosition = new Vector2 (AppController.getRWidth (inputPosFromRect.x) - dummyTexture.width / 2 + i, AppController.getRHeight (inputPosFromRect.y) - dummyTexture.height / 2 + j);
 					if (dummyTexture.GetPixel (i, j).a == 1 && 
-						(tempPosition.x < AppController.fingertexture[AppController.fingerselected-1].width && tempPosition.x > 0) &&
-						(tempPosition.y < AppController.fingertexture[AppController.fingerselected-1].height && tempPosition.y > 0) )
+						(tempPosition.x < AppController.fingertexture[AppController.fingerselected-1].width && tempPosition.x >= 0) &&
+						(tempPosition.y < AppController.fingertexture[AppController.fingerselected-1].height && tempPosition.y >= 0) )
 					{
 						if (isNailColor == false) {
 							colorPixel = originalSpriteTexture.GetPixel (Mathf.CeilToInt (tempPosition.x), Mathf.CeilToInt (tempPosition.y));

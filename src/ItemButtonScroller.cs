@@ -151,8 +151,7 @@ public class ItemButtonScroller : MonoBehaviour
 						
 						if (touch.deltaPosition.y == 0) {
 							// direction ranks the last drag speed from -3 to 3 using the
-							// thresholds 20 and 70. A delta of exactly 20 matches no band and
-							// keeps the old value.
+							// thresholds 20 and 70; 20 and -20 fall in the band above.
 							direction = 0;
 						}
 						
@@ -162,7 +161,7 @@ public class ItemButtonScroller : MonoBehaviour
 							}
 						}
 						
-						if (touch.deltaPosition.y > 20) {
+						if (touch.deltaPosition.y >= 20) {
 							direction = 2;
 						}
 						
@@ -202,7 +201,7 @@ public class ItemButtonScroller : MonoBehaviour
 							}
 						}
 						
-						if (touch.deltaPosition.x > 20) {
+						if (touch.deltaPosition.x >= 20) {
 							direction = 2;
 						}
 						
@@ -323,9 +322,8 @@ public class ItemButtonScroller : MonoBehaviour
 		
 		/*lock rect*/
 		if (isItemsLock) {			
-			// Centres the padlock on the item, shifted by 40 and 60 layout units. Both its width
-			// and height are scaled by width.
-			rLock = new Rect (AppController.getMWidth(buttonMargin.x - 40) + rBtn.width/2, AppController.getMHeight(buttonMargin.y - 60) + rBtn.height/2, AppController.getMWidth(80), AppController.getMWidth(120));
+			// Centres the padlock on the item, shifted by 40 and 60 layout units.
+			rLock = new Rect (AppController.getMWidth(buttonMargin.x - 40) + rBtn.width/2, AppController.getMHeight(buttonMargin.y - 60) + rBtn.height/2, AppController.getMWidth(80), AppController.getMHeight(120));
 		}
 
 		/* set margin of Items in the list*/
@@ -489,9 +487,8 @@ public class ItemButtonScroller : MonoBehaviour
 				scrollBarPosition.x -= v * Time.deltaTime;
 			}
 			
-			// Compares the fraction t against the duration, so with inertiaDuration below 1
-			// coasting stops before the speed reaches 0.
-			if (t >= inertiaDuration) {
+			// Coasting ends when the speed reaches 0, at t = 1.
+			if (t >= 1) {
 				/*Velocity of the list is 0 now*/
 				scrollVelocity = 0;
 			}

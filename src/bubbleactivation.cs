@@ -29,9 +29,7 @@ public class bubbleactivation : MonoBehaviour {
 	public void MessageReceived () {
 		if (soap.GetComponent<Collider2D>().bounds.Intersects(lefthand.GetComponent<Collider2D>().bounds)) 
 		{
-			// AppController.IsSound is tested for false here, the opposite of the other scripts in
-			// this set.
-			if (GetComponent<AudioSource> ().isPlaying == false && AppController.IsSound == false) {
+			if (GetComponent<AudioSource> ().isPlaying == false && AppController.IsSound) {
 				GetComponent<AudioSource>().Play ();
 				
 			}
@@ -54,21 +52,20 @@ public class bubbleactivation : MonoBehaviour {
 		}
 		if (soap.GetComponent<Collider2D>().bounds.Intersects(righthand.GetComponent<Collider2D>().bounds)) 
 		{
-			if (GetComponent<AudioSource> ().isPlaying == false && AppController.IsSound == false) {
+			if (GetComponent<AudioSource> ().isPlaying == false && AppController.IsSound) {
 				GetComponent<AudioSource>().Play ();
 				
 			}
 			bubbles.SetActive(true);
-			// On the right hand the alpha is not raised, only reapplied, so right-hand soaping
-			// alone never thickens the lather.
+			// As on the left hand, soap raises the lather up to half alpha.
 			if(bubblecolor.a<0.5f)
 			{
+				bubblecolor.a+=0.01f;
 				Debug.Log(bubblecolor.a);
 				bubblerendrer.color = bubblecolor;
 			}
 		}
-		// This else stops the audio whenever the sponge is off the right hand, including during
-		// left-hand soaping.
+		// The else stops the soap's sound once the soap is off both hands.
 		if (spong.GetComponent<Collider2D>().bounds.Intersects(righthand.GetComponent<Collider2D>().bounds)) 
 		{
 			if(bubblecolor.a>0.5f)
@@ -77,7 +74,7 @@ public class bubbleactivation : MonoBehaviour {
 				bubblerendrer.color = bubblecolor;
 			}
 		}
-		else{
+		else if (!soap.GetComponent<Collider2D>().bounds.Intersects(lefthand.GetComponent<Collider2D>().bounds) && !soap.GetComponent<Collider2D>().bounds.Intersects(righthand.GetComponent<Collider2D>().bounds)){
 			GetComponent<AudioSource>().Stop ();
 			
 		}

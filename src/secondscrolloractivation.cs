@@ -13,14 +13,13 @@ public class secondscrolloractivation : MonoBehaviour {
 			AppController.isscroller = true;
 			AppController.btnchk = scrollernumber;
 			Debug.Log (AppController.btnchk);
-			// This button's highlight is turned on first, so if it is also in scrollers the loop
-			// below turns it off again.
-			gameObject.transform.GetChild (0).gameObject.SetActive (true);
-			// Expects scrollers to hold at least seven entries.
+			// Expects scrollers to hold at least seven entries. All highlights go off, then this
+			// button's comes on.
 			for (int i = 0; i < 7; i++) {
 				scrollers[i].transform.GetChild (0).gameObject.SetActive (false);
 				scrollers[i].GetComponent<Collider2D>().enabled = false;
 			}
+			gameObject.transform.GetChild (0).gameObject.SetActive (true);
 		}
 	}
 }

@@ -19,12 +19,13 @@ public class sunnyplastactivation : MonoBehaviour {
 
 	public void MessageReceived(){
 
-		// Each covered slot shows its plaster and loses its collider so it is not matched again.
-		// The array needs four entries.
+		// Each covered slot shows its plaster, loses its collider so it is not matched again, and is
+		// marked plated. The array needs four entries.
 		for (int i=0; i<4; i++) {
 						if (sunnyplast.GetComponent<Collider2D> ().bounds.Intersects (sunnyplasts [i].GetComponent<Collider2D> ().bounds)) {
 								sunnyplasts [i].GetComponent<Renderer> ().enabled = true;
 								sunnyplasts [i].GetComponent<Collider2D> ().enabled = false;
+								AppController.isplated [i] = true;
 						}
 				}
 		return;

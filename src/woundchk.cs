@@ -27,9 +27,8 @@ public class woundchk : MonoBehaviour {
 			
 				if (AppController.isplated [0]) {
 						
-						// deltaTime is the last frame's duration, so this branch runs only after a
-						// single frame longer than five seconds.
-						if (Time.deltaTime > 5.0f) {
+						// The colour is taken once five seconds of game time have passed.
+						if (Time.time > 5.0f) {
 				
 								AppController.injurycolor = new Color(injury1render .color.r, injury1render .color.g, injury1render .color.b, injury1render .color.a);
 								// Clearing the slot makes the copy happen once per set flag.
@@ -41,7 +40,7 @@ public class woundchk : MonoBehaviour {
 
 				if (AppController.isplated [1]) {
 						
-						if (Time.deltaTime > 5.0f) {
+						if (Time.time > 5.0f) {
 
 								AppController.injurycolor = new Color(injury2render .color.r, injury2render .color.g, injury2render .color.b, injury2render .color.a);
 								AppController.isplated [1] = false;
@@ -50,14 +49,14 @@ public class woundchk : MonoBehaviour {
 				}
 				if (AppController.isplated [2]) {
 						
-						if (Time.deltaTime > 5.0f) {
+						if (Time.time > 5.0f) {
 								AppController.injurycolor = new Color(injury3render .color.r, injury3render .color.g, injury3render .color.b, injury3render .color.a);
 								AppController.isplated [2] = false;
 						}
 				}
 				if (AppController.isplated [3]) {
 						
-						if (Time.deltaTime > 5.0f) {
+						if (Time.time > 5.0f) {
 								
 								AppController.injurycolor = new Color(injury4render .color.r, injury4render .color.g, injury4render .color.b, injury4render .color.a);
 								AppController.isplated [3] = false;

@@ -48,12 +48,13 @@ public abstract class SceneTest : IDisposable
 
 	protected static void Tap (GameObject g) { Engine.Tap (g.transform.position); }
 
-	// A finger put down on a world point, moved to another over the frames given, and lifted there.
+	// A finger put down on a world point, moved to another and held there for the frames given,
+	// then lifted there.
 	protected static void Drag (Vector3 from, Vector3 to, int frames)
 	{
 		Engine.Frame (Engine.TouchAt (from, TouchPhase.Began));
-		for (int i = 1; i <= frames; i++) {
-			Engine.Frame (Engine.TouchAt (new Vector3 (from.x + (to.x - from.x) * i / frames, from.y + (to.y - from.y) * i / frames), TouchPhase.Moved));
+		for (int i = 0; i < frames; i++) {
+			Engine.Frame (Engine.TouchAt (to, TouchPhase.Moved));
 		}
 		Engine.Frame (Engine.TouchAt (to, TouchPhase.Ended));
 	}
