@@ -22,6 +22,8 @@ public class finaltouch : MonoBehaviour {
 				// Ten fingers are expected, and the loop throws if fewer are set.
 				fingers[i].GetComponent<Collider2D>().enabled=false;
 			}
+			// A finished design counts as a game played, which unlocks items.
+			AppController.gamePlayed++;
 			Utility.ShowAds(ChartboostSDK.CBLocation.GameLoopEnd);
 			design.SetActive(false);
 			endscene.SetActive(true);

@@ -20,6 +20,10 @@ public class nailselection : MonoBehaviour {
 			AppController.nailselected = nailnubmer;
 			AppController.isscroller = false;
 			nailbg.SetActive (false);
+			// The nails on the hands take the shape picked.
+			for (int i = 0; i < hands.Length; i++) {
+				hands [i].SendMessage ("changeSprite", nailnubmer);
+			}
 		}
 	}
 }

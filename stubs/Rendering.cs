@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's rendering side: Camera, Screen, Texture2D with real pixels,
-// Sprite, Renderer, SpriteRenderer and Resources. Nothing is drawn; the host reads the
+// Sprite, Renderer, SpriteRenderer, TextMesh and Resources. Nothing is drawn; the host reads the
 // state. The game's art is missing, so Resources gives blank placeholder sprites.
 using System;
 using System.Linq;
@@ -91,6 +91,11 @@ namespace UnityEngine
 	{
 		public Sprite sprite;
 		public Color color = new Color (1, 1, 1, 1);
+	}
+
+	public class TextMesh : Component
+	{
+		public string text;
 	}
 
 	public static class Resources

@@ -60,10 +60,24 @@ public class DesignTests : SceneTest
 
 	static float ScrollY () { return 100 - GUI.buttons [0].rect.y; }
 
-	[Fact]
-	public void TheListScrollsOnADragAndCoastsToAStopOverInertiaDuration ()
+	// A tap on the item at that column and row of the list.
+	static void TapItem (int col, int row) { TapScreen (AppController.getMWidth (150 + col * 100), Screen.height - AppController.getMHeight (150 + row * 100)); }
+
+	static GameObject Items (GameObject painter = null)
 	{
-		ItemButtonScroller list = List (30, null);
+		GameObject items = new GameObject ("items");
+		items.AddComponent<itemselection> ().painter = painter;
+		return items;
+	}
+
+	[Fact]
+	public void TheListHandsOnTheItemTappedScrollsOnADragAndCoastsToAStopOverInertiaDuration ()
+	{
+		(AppController.btnchk, AppController.fingerselected) = (5, 1);
+		ItemButtonScroller list = List (30, Items ());
+		TapItem (0, 2);
+		Assert.Equal (2, AppController.gemstoneselected);
+		Assert.Equal (30, GUI.buttons.Count);
 		list.inertiaDuration = 0.5f;
 		Touch touch = new Touch { position = new Vector2 (250, 400) };
 		Engine.Frame (touch);
@@ -81,32 +95,62 @@ public class DesignTests : SceneTest
 		Assert.InRange (ScrollY () - released, 350, 370);
 	}
 
+	static Rect[] Padlocks (ItemButtonScroller list) { return GUI.buttons.Where (b => b.style == list.optionsSkin.customStyles [9]).Select (b => b.rect).ToArray (); }
+
 	[Fact]
-	public void LockedItemsShowAPadlockScaledToTheScreen ()
+	public void LockedItemsShowAPadlockAndTheGamesStillNeededUntilPlayedOrBought ()
 	{
 		Screen.SetResolution (1280, 960, true);
-		ItemButtonScroller list = List (10, null, true);
-		GUIStyle padlock = list.optionsSkin.customStyles [9];
-		Rect[] locks = GUI.buttons.Where (b => b.style == padlock).Select (b => b.rect).ToArray ();
+		(AppController.btnchk, AppController.fingerselected) = (8, 1);
+		ItemButtonScroller list = List (10, Items (), true);
+		list.parallelItems = 3;
+		GameObject dialogue = Make ("dialogue", 0, 0);
+		GameObject close = Make ("close", 0, -1, dialogue);
+		dialogue.SetActive (false);
+		purchasedialogue p = new GameObject ("purchase").AddComponent<purchasedialogue> ();
+		(p.dialogue, p.closebtn, p.toPlayText) = (dialogue, close, dialogue.AddComponent<TextMesh> ());
+		Engine.Frame ();
+		Rect[] locks = Padlocks (list);
 		Assert.Equal (4, locks.Length);
 		Assert.Equal (80, locks [0].width, 3);
 		Assert.Equal (160, locks [0].height, 3);
+
+		TapItem (0, 2);
+		Assert.Equal (-1, AppController.stickerselected);
+		Assert.True (dialogue.activeSelf && AppController.isDialogue);
+		Assert.Contains ("Play 1 more games", p.toPlayText.text);
+		TapItem (0, 0);
+		Assert.Equal (-1, AppController.stickerselected);
+		Tap (close);
+		Assert.False (dialogue.activeSelf || AppController.isDialogue || AppController.showPurchaseDialogue);
+
+		AppController.gamePlayed = 1;
+		TapItem (0, 2);
+		Assert.Equal (6, AppController.stickerselected);
+		Assert.Single (Padlocks (list));
+		AppController.isPurchased = 1;
+		TapItem (2, 2);
+		Assert.Equal (8, AppController.stickerselected);
+		Assert.Empty (Padlocks (list));
 	}
 
-	// A painter (APPEAR on a tap) over the first finger's 40 x 40 paint, with a one-pixel brush.
-	static Texture2D Painter (int screenHeight)
+	// A nail's painter over the first finger's paint, 40 x 40 and clear, as fingerhandler makes it:
+	// a one-pixel brush for colours, a 3 x 3 one for the green pattern.
+	static GameObject Painter (int screenHeight, AppearDisappearSpirite.ACTION action = AppearDisappearSpirite.ACTION.APPEAR, AppearDisappearSpirite.WORK_ON workOn = AppearDisappearSpirite.WORK_ON.CLICK)
 	{
 		Screen.SetResolution (1280, screenHeight, true);
-		AppController.fingerselected = 1;
-		Texture2D paint = AppController.fingertexture [0] = new Texture2D (40, 40);
-		paint.SetPixels (Enumerable.Repeat (new Color (0, 0, 0, 0), 1600).ToArray ());
+		(AppController.fingerselected, AppController.btnchk) = (1, 10);
 		GameObject nail = Make ("nail");
+		nail.AddComponent<AudioSource> ();
 		nail.GetComponent<SpriteRenderer> ().sprite = Sprite.Create (new Texture2D (40, 40), new Rect (0, 0, 40, 40), new Vector2 (0.5f, 0.5f));
+		fingerhandler f = new GameObject ("finger").AddComponent<fingerhandler> ();
+		(f.nailPolish, f.spritechanger, f.transparentsprite, f.scrollers) = (nail, new GameObject ("sticker"), new GameObject ("texture"), new GameObject [0]);
 		AppearDisappearSpirite painter = nail.AddComponent<AppearDisappearSpirite> ();
-		(painter.action, painter.workOn, painter.dummyTexture1, painter.nailColors) = (AppearDisappearSpirite.ACTION.APPEAR, AppearDisappearSpirite.WORK_ON.CLICK, new Texture2D (1, 1), new [] { new Color (1, 0, 0) });
-		(AppController.btnchk, AppController.isColored) = (10, true);
+		(painter.action, painter.workOn, painter.nailColors) = (action, workOn, new [] { new Color (1, 0, 0), new Color (0, 0, 1) });
+		(painter.dummyTexture1, painter.dummyTexture2, painter.textureArray) = (new Texture2D (1, 1), new Texture2D (3, 3), new [] { new Texture2D (40, 40) });
+		painter.textureArray [0].SetPixels (Enumerable.Repeat (new Color (0, 1, 0), 1600).ToArray ());
 		Engine.Frame ();
-		return paint;
+		return nail;
 	}
 
 	static void TapScreen (float x, float y)
@@ -120,12 +164,169 @@ public class DesignTests : SceneTest
 	[Fact]
 	public void PaintLandsUnderTheFingerOnAnyScreenUpToTheFirstRowAndColumn ()
 	{
-		Texture2D paint = Painter (960);
+		Painter (960);
+		AppController.isColored = true;
+		Texture2D paint = AppController.fingertexture [0];
 		float left = 640 - AppController.getMWidth (40) / 2, bottom = 480 - AppController.getMHeight (40) / 2;
 		TapScreen (left + 9.5f, bottom + AppController.getMHeight (9.5f));
 		Assert.Equal (1, paint.GetPixel (10, 10).a);
 		Assert.Equal (0, paint.GetPixel (10, 13).a);
 		TapScreen (left, bottom);
 		Assert.Equal (1, paint.GetPixel (0, 0).a);
+	}
+
+	[Fact]
+	public void PaintingFollowsTheColourOrPatternPickedOnATapOrADrag ()
+	{
+		GameObject nail = Painter (720);
+		GameObject eraser = Painter (720, AppearDisappearSpirite.ACTION.DISAPPEAR, AppearDisappearSpirite.WORK_ON.DRAG);
+		Texture2D paint = AppController.fingertexture [0];
+		ItemButtonScroller list = List (3, Items (nail));
+		TapScreen (640, 360);
+		Assert.Equal (0, paint.GetPixel (20, 20).a);
+		TapItem (0, 1);
+		Assert.True (AppController.isColored);
+		TapScreen (640, 360);
+		Assert.Equal ((0f, 1f), (paint.GetPixel (20, 20).r, paint.GetPixel (20, 20).b));
+		AppController.btnchk = 9;
+		TapItem (0, 0);
+		TapScreen (650, 370);
+		Assert.Equal ((1f, 1f), (paint.GetPixel (30, 30).g, paint.GetPixel (29, 29).a));
+		Drag (Camera.main.ScreenToWorldPoint (new Vector3 (640, 360)), Camera.main.ScreenToWorldPoint (new Vector3 (640, 360)), 1);
+		Assert.Equal (0, paint.GetPixel (20, 20).a);
+		Assert.True (eraser.GetComponent<AudioSource> ().isPlaying);
+	}
+
+	[Fact]
+	public void ANailShapeTurnsTheHandsNailsAndShowsOnlyItsNailAndBackground ()
+	{
+		GameObject hand = new GameObject ("hand");
+		nailspritechange n = hand.AddComponent<nailspritechange> ();
+		(n.nails, n.path) = (MakeAll ("hand nail", 10, 3), "nails/");
+		GameObject[] nails = MakeAll ("nail", 5, 1), bgs = MakeAll ("bg", 5, 2);
+		new GameObject ("nails").AddComponent<nailactivation> ().nails = nails;
+		new GameObject ("bgs").AddComponent<bgactivation> ().bg = bgs;
+		GameObject shape = Make ("shape", 0, -3);
+		nailselection s = shape.AddComponent<nailselection> ();
+		(s.nailnubmer, s.nailbg, s.layer, s.hands) = (3, Make ("picker", 4, -3), -1, new [] { hand });
+		AppController.isscroller = true;
+		Engine.Frame ();
+		Assert.Equal ("nails/1/4", n.nails [4].GetComponent<SpriteRenderer> ().sprite.name);
+		Tap (shape);
+		Assert.Equal (3, AppController.nailselected);
+		Assert.False (AppController.isscroller || s.nailbg.activeSelf);
+		Assert.Equal ("nails/3/4", n.nails [4].GetComponent<SpriteRenderer> ().sprite.name);
+		Assert.Equal (new [] { false, false, true, false, false }, nails.Select (g => g.activeSelf));
+		Assert.Equal (new [] { false, false, true, false, false }, bgs.Select (g => g.activeSelf));
+	}
+
+	[Fact]
+	public void AFingerTappedShowsItsCloseUpWithItsPaintStickerAndTexture ()
+	{
+		(AppController.isSticker [1], AppController.paths [1]) = (true, "Scene 9 design2/bows/b2");
+		GameObject design = new GameObject ("design"), tapHere = new GameObject ("tap here"), end = new GameObject ("end");
+		GameObject view = new GameObject ("finger view");
+		view.SetActive (false);
+		fingerhandler f = view.AddComponent<fingerhandler> ();
+		(f.nailPolish, f.spritechanger, f.transparentsprite, f.scrollers) = (Make ("polish", 0, 0, view), Make ("sticker", 0, 0, view), Make ("texture", 0, 0, view), new GameObject [0]);
+		f.nailPolish.GetComponent<SpriteRenderer> ().sprite = Sprite.Create (new Texture2D (40, 40), new Rect (0, 0, 40, 40), new Vector2 (0.5f, 0.5f));
+		GameObject finger = Make ("finger 2", 2, 0, design);
+		singlefingreactivation s = finger.AddComponent<singlefingreactivation> ();
+		(s.number, s.layer, s.design, s.tapHere, s.singlefingre, s.endscene) = (2, -1, design, tapHere, view, end);
+		AppController.isscroller = true;
+		Tap (finger);
+		Assert.Equal (-1, AppController.fingerselected);
+		AppController.isscroller = false;
+		Tap (finger);
+		Assert.Equal (2, AppController.fingerselected);
+		Assert.False (design.activeSelf || tapHere.activeSelf || end.activeSelf || f.transparentsprite.activeSelf);
+		Assert.True (view.activeSelf && f.spritechanger.activeSelf);
+		Assert.Equal ("Scene 9 design2/bows/b2", f.spritechanger.GetComponent<SpriteRenderer> ().sprite.name);
+		Assert.Same (AppController.fingertexture [1], f.nailPolish.GetComponent<SpriteRenderer> ().sprite.texture);
+	}
+
+	[Fact]
+	public void ADecorationPickedIsStoredOnTheFingerAndShownThereAndOnTheHand ()
+	{
+		(AppController.fingerselected, AppController.btnchk, AppController.isscroller) = (2, 7, true);
+		GameObject hand = new GameObject ("hand");
+		handhandler h = hand.AddComponent<handhandler> ();
+		(h.stickers, h.textures, h.transparenttexture, h.scrollers) = (MakeAll ("sticker", 2), MakeAll ("paint", 2), MakeAll ("texture", 2), new GameObject [0]);
+		h.textureSprite = Sprite.Create (new Texture2D (40, 40), new Rect (0, 0, 40, 40), new Vector2 (0.5f, 0.5f));
+		handdesign d = new GameObject ("finger 2").AddComponent<handdesign> ();
+		(d.number, d.childfinger, d.transparenttexture) = (2, Make ("decoration"), Make ("transparent"));
+		ItemButtonScroller list = List (5, Items ());
+		TapItem (0, 3);
+		Engine.Frame ();
+		Assert.Equal (3, AppController.bowselected);
+		Assert.False (AppController.isscroller);
+		Assert.Equal ("Scene 9 design2/bows/b3", d.childfinger.GetComponent<SpriteRenderer> ().sprite.name);
+		AppController.btnchk = 11;
+		TapItem (0, 1);
+		Engine.Frame ();
+		Assert.Equal ("Scene 9 design2/transparenttextures/t1", d.transparenttexture.GetComponent<SpriteRenderer> ().sprite.name);
+		AppController.fingertexture [1] = new Texture2D (40, 40);
+		hand.SetActive (false);
+		hand.SetActive (true);
+		Assert.Equal ("Scene 9 design2/bows/b3", h.stickers [1].GetComponent<SpriteRenderer> ().sprite.name);
+		Assert.Equal ("Scene 9 design2/transparenttextures/t1", h.transparenttexture [1].GetComponent<SpriteRenderer> ().sprite.name);
+		Assert.Same (AppController.fingertexture [1], h.textures [1].GetComponent<SpriteRenderer> ().sprite.texture);
+		Assert.Null (h.stickers [0].GetComponent<SpriteRenderer> ().sprite);
+	}
+
+	[Fact]
+	public void BackLeavesTheNailForTheHandViewUnlessAPickerIsOpen ()
+	{
+		GameObject[] nails = MakeAll ("nail", 5, 2);
+		GameObject hand = new GameObject ("hand"), view = new GameObject ("finger view"), end = new GameObject ("end");
+		hand.SetActive (false);
+		end.SetActive (false);
+		GameObject back = Make ("back");
+		backbtn b = back.AddComponent<backbtn> ();
+		(b.nails, b.active, b.deactive, b.endscene) = (nails, hand, view, end);
+		(AppController.nailselected, AppController.isColored, AppController.isscroller) = (2, true, true);
+		Tap (back);
+		Assert.True (view.activeSelf && nails [1].activeSelf);
+		AppController.isscroller = false;
+		Engine.Frame ();
+		Tap (back);
+		Assert.False (view.activeSelf || nails [1].activeSelf || AppController.isColored);
+		Assert.True (hand.activeSelf && end.activeSelf);
+	}
+
+	[Fact]
+	public void FinishingLocksTheFingersCountsTheGameAndShowsTheEnd ()
+	{
+		GameObject[] fingers = MakeAll ("finger", 10, 2);
+		GameObject finish = Make ("finish", 0, -3);
+		finaltouch f = finish.AddComponent<finaltouch> ();
+		(f.fingers, f.design, f.endscene, f.btnz) = (fingers, new GameObject ("design"), new GameObject ("end"), new GameObject ("buttons"));
+		f.endscene.SetActive (false);
+		f.btnz.SetActive (false);
+		Tap (finish);
+		Assert.All (fingers, g => Assert.False (g.GetComponent<Collider2D> ().enabled));
+		Assert.Equal (new [] { ChartboostSDK.CBLocation.GameLoopEnd }, ChartboostSDK.Chartboost.shown);
+		Assert.False (f.design.activeSelf);
+		Assert.True (f.endscene.activeSelf && f.btnz.activeSelf);
+		Assert.Equal (1, AppController.gamePlayed);
+	}
+
+	[Fact]
+	public void APhotoIsSavedNumberedWhileTheButtonsHideThenTheGalleryIsAsked ()
+	{
+		PlayerPrefs.SetInt ("ScreenShot", 3);
+		GameObject camera = Make ("camera");
+		camera.AddComponent<AudioSource> ();
+		ClickCamera c = camera.AddComponent<ClickCamera> ();
+		(c.homeBtn, c.retryBtn) = (new GameObject ("home"), new GameObject ("retry"));
+		Tap (camera);
+		string photo = Application.persistentDataPath + "/../../../../DCIM/PrincessNailSalon/MyHand3.png";
+		Assert.True (System.IO.File.Exists (photo));
+		Assert.False (camera.GetComponent<Renderer> ().enabled || c.homeBtn.activeSelf || c.retryBtn.activeSelf);
+		Assert.Equal (4, PlayerPrefs.GetInt ("ScreenShot"));
+		Engine.Run (2);
+		Assert.True (camera.GetComponent<Renderer> ().enabled && c.homeBtn.activeSelf && c.retryBtn.activeSelf);
+		Assert.True (camera.GetComponent<AudioSource> ().isPlaying);
+		Assert.EndsWith ("GalleryRefresh(com.unity3d.player.UnityPlayer.currentActivity, " + photo + ")", AndroidJavaObject.calls.Last ());
 	}
 }
