@@ -25,12 +25,12 @@ public static class Utility {
 		return TouchPhase.Canceled;
 	}
 
-	// A single touch began this frame on this collider.
+	// A single touch began this frame on this collider, among those of every layer.
 	public static bool isClicked_2D (Collider2D collider) {
-		return Input.touchCount == 1 && Input.GetTouch (0).phase == TouchPhase.Began && collider == Physics2D.OverlapPoint (getPositionVector2 ());
+		return isClicked_2Dlayer (collider, -1);
 	}
 
-	// The same, among the colliders in the layer mask.
+	// A single touch began this frame on this collider, among those in the layer mask.
 	public static bool isClicked_2Dlayer (Collider2D collider, LayerMask layer) {
 		return Input.touchCount == 1 && Input.GetTouch (0).phase == TouchPhase.Began && collider == Physics2D.OverlapPoint (getPositionVector2 (), layer);
 	}
