@@ -413,9 +413,10 @@ public class ItemButtonScroller : MonoBehaviour
 		selectedRowIndex = Mathf.Min (selectedRowIndex, (int)itemsIn_axis.y - 1);
 		selectedColIndex = Mathf.Min (selectedColIndex, (int)itemsIn_axis.x - 1);
 		
-		// Row-major index, e.g. row 2, col 1 with 3 per row gives 7. It can go past totalItems in
-		// a short last row.
-		return (selectedRowIndex * (int)itemsIn_axis.x + selectedColIndex);
+		// Row-major index, e.g. row 2, col 1 with 3 per row gives 7. The empty cells of a short last
+		// row select nothing.
+		int index = selectedRowIndex * (int)itemsIn_axis.x + selectedColIndex;
+		return index < totalItems ? index : -1;
 	}
 	
 	

@@ -8,7 +8,7 @@ public class alphachange : MonoBehaviour {
 	
 	public GameObject injury1,injury2,injury3,injury4, cotton,brush;
 	/// <summary>
-	/// Static and not reset here, so the count survives scene loads. sunnyplastactivation reads it.
+	/// Static so that sunnyplastactivation reads it; it starts again at 0 when the scene starts.
 	/// </summary>
 	public static int injuriesNo;
 	private SpriteRenderer injury1render,injury2render,injury3render,injury4render;
@@ -16,6 +16,7 @@ public class alphachange : MonoBehaviour {
 	
 	// Use this for initialization
 	void Awake () {
+		injuriesNo = 0;
 		brush.GetComponent<Collider2D> ().enabled = false;
 		injury1render = injury1.GetComponent<SpriteRenderer>();
 		injury2render = injury2.GetComponent<SpriteRenderer>();

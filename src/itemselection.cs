@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Listener of the item lists (ItemButtonScroller): stores the item picked in the open picker
-/// (AppController.btnchk) on the selected finger, then closes the picker.
+/// (AppController.btnchk) on the selected finger, if one is chosen, then closes the picker.
 /// </summary>
 public class itemselection : MonoBehaviour {
 	// The nail's painter (AppearDisappearSpirite), told the colour or pattern picked.
@@ -43,15 +43,21 @@ public class itemselection : MonoBehaviour {
 			break;
 		case 11:
 			AppController.transparenttexture = index;
-			AppController.isTextured [finger] = true;
-			AppController.texturepath [finger] = "Scene 9 design2/transparenttextures/t" + index;
+			if (finger >= 0) {
+				AppController.isTextured [finger] = true;
+				AppController.texturepath [finger] = "Scene 9 design2/transparenttextures/t" + index;
+			}
 			break;
 		}
 		AppController.isscroller = false;
 	}
 
-	// The picture that handdesign and handhandler load for the finger's decoration.
+	// The picture that handdesign and handhandler load for the finger's decoration, stored once a
+	// finger is chosen.
 	void Decorate (int finger, string picture) {
+		if (finger < 0) {
+			return;
+		}
 		AppController.isSticker [finger] = true;
 		AppController.paths [finger] = "Scene 9 design2/" + picture;
 	}

@@ -18,6 +18,7 @@ public class tapon : MonoBehaviour {
 	
 	void Awake()
 	{
+		AppController.tapchk = false;
 		psystem = perticle.GetComponent<ParticleSystem>();        // get the perticle system.
 		handanimator = hands.GetComponent<Animator>(); 
 		

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's 2D physics queries: Collider2D, BoxCollider2D and Physics2D,
-// over the enabled colliders of active objects.
+// over the enabled colliders of active objects. A switched-off collider's box is empty (zero
+// size, at the origin), as in Unity.
 using System;
 using System.Linq;
 
@@ -7,7 +8,8 @@ namespace UnityEngine
 {
 	public class Collider2D : Behaviour
 	{
-		public virtual Bounds bounds { get { return new Bounds (new Vector3 (transform.position.x, transform.position.y), new Vector3 (0, 0)); } }
+		public Bounds bounds { get { return enabled && gameObject.activeInHierarchy ? Box () : new Bounds (); } }
+		protected virtual Bounds Box () { return new Bounds (new Vector3 (transform.position.x, transform.position.y), new Vector3 (0, 0)); }
 		internal bool OverlapPoint (Vector2 p) { return bounds.Contains (new Vector3 (p.x, p.y)); }
 	}
 
@@ -16,11 +18,10 @@ namespace UnityEngine
 	{
 		public Vector2 size = new Vector2 (1, 1);
 
-		public override Bounds bounds {
-			get {
-				Vector3 s = transform.localScale;
-				return new Bounds (new Vector3 (transform.position.x, transform.position.y), new Vector3 (size.x * Math.Abs (s.x), size.y * Math.Abs (s.y)));
-			}
+		protected override Bounds Box ()
+		{
+			Vector3 s = transform.localScale;
+			return new Bounds (new Vector3 (transform.position.x, transform.position.y), new Vector3 (size.x * Math.Abs (s.x), size.y * Math.Abs (s.y)));
 		}
 	}
 

@@ -22,6 +22,7 @@ public class CareTests : SceneTest
 	[Fact]
 	public void CottonThenBrushFadeAWoundAndTheBrushWakesAfterFourFrames ()
 	{
+		alphachange.injuriesNo = 8; // left from an earlier visit
 		GameObject[] wounds = MakeAll ("wound", 4);
 		GameObject care = new GameObject ("care");
 		GameObject cotton = Item ("cotton", -4.5f, -3, care), brush = Item ("brush", -4.5f, 3, care);
@@ -66,6 +67,7 @@ public class CareTests : SceneTest
 	[Fact]
 	public void TheTapStartsAndStopsTheWater ()
 	{
+		AppController.tapchk = true; // the water was left running on an earlier visit
 		GameObject tap = Make ("tap");
 		AudioSource sound = tap.AddComponent<AudioSource> ();
 		GameObject hands = new GameObject ("hands"), water = new GameObject ("water");
@@ -185,17 +187,14 @@ public class CareTests : SceneTest
 		Assert.True (b.buffer1.activeSelf);
 
 		GameObject[] nails = MakeAll ("nail", 10, 2);
-		foreach (GameObject g in nails) g.SetActive (false);
 		GameObject buffing = new GameObject ("buffing");
 		nailbufferactivation n = buffing.AddComponent<nailbufferactivation> ();
 		(n.nailbuffers, n.nailbufferactivated) = (nails, Item ("floating", -3, -3, buffing));
 		DragOnto (n.nailbufferactivated, nails [2], 1);
-		Assert.True (nails [2].activeSelf);
 		Assert.False (n.nailbufferactivated.activeSelf);
-		nails [2].SetActive (false);
 		n.nailbufferactivated.SetActive (true);
 		DragOnto (n.nailbufferactivated, nails [2], 1);
-		Assert.False (nails [2].activeSelf);
+		Assert.True (n.nailbufferactivated.activeSelf);
 	}
 
 	[Fact]

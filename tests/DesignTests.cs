@@ -248,21 +248,27 @@ public class DesignTests : SceneTest
 	[Fact]
 	public void ADecorationPickedIsStoredOnTheFingerAndShownThereAndOnTheHand ()
 	{
-		(AppController.fingerselected, AppController.btnchk, AppController.isscroller) = (2, 7, true);
+		(AppController.fingerselected, AppController.btnchk, AppController.isscroller) = (-1, 7, true);
 		GameObject hand = new GameObject ("hand");
 		handhandler h = hand.AddComponent<handhandler> ();
 		(h.stickers, h.textures, h.transparenttexture, h.scrollers) = (MakeAll ("sticker", 2), MakeAll ("paint", 2), MakeAll ("texture", 2), new GameObject [0]);
 		h.textureSprite = Sprite.Create (new Texture2D (40, 40), new Rect (0, 0, 40, 40), new Vector2 (0.5f, 0.5f));
 		handdesign d = new GameObject ("finger 2").AddComponent<handdesign> ();
 		(d.number, d.childfinger, d.transparenttexture) = (2, Make ("decoration"), Make ("transparent"));
-		ItemButtonScroller list = List (5, Items ());
-		TapItem (0, 3);
+		ItemButtonScroller list = List (7, Items ());
+		list.parallelItems = 3;
+		TapItem (2, 0);
+		Assert.False (AppController.isscroller || AppController.isSticker.Any (s => s));
+		(AppController.fingerselected, AppController.isscroller) = (2, true);
+		TapItem (1, 2);
+		Assert.True (AppController.isscroller);
+		TapItem (0, 1);
 		Engine.Frame ();
 		Assert.Equal (3, AppController.bowselected);
 		Assert.False (AppController.isscroller);
 		Assert.Equal ("Scene 9 design2/bows/b3", d.childfinger.GetComponent<SpriteRenderer> ().sprite.name);
 		AppController.btnchk = 11;
-		TapItem (0, 1);
+		TapItem (1, 0);
 		Engine.Frame ();
 		Assert.Equal ("Scene 9 design2/transparenttextures/t1", d.transparenttexture.GetComponent<SpriteRenderer> ().sprite.name);
 		AppController.fingertexture [1] = new Texture2D (40, 40);
