@@ -115,6 +115,11 @@ public class CareTests : SceneTest
 		Engine.Frame ();
 		Assert.Equal (0.5f, bubbleactivation.bubblecolor.a);
 		water.transform.position = bubbles.transform.position;
+		Collider2D[] off = { water.GetComponent<Collider2D> (), bubbles.GetComponent<Collider2D> () };
+		off [0].enabled = off [1].enabled = false; // as tapon leaves them with the tap off
+		Engine.Frame ();
+		Assert.Equal (0.5f, bubbleactivation.bubblecolor.a);
+		off [0].enabled = off [1].enabled = true;
 		for (int i = 0; i < 10; i++) Engine.Frame ();
 		Assert.InRange (Alpha (bubbles), 0.29f, 0.31f);
 	}
