@@ -147,15 +147,15 @@ public class AppearDisappearSpirite : MonoBehaviour
 						}
 					}
 				} else if (Utility.getTouched_Phase2D (0) == TouchPhase.Moved && workOn == WORK_ON.DRAG) {
-					if (AppController.IsSound) {
-						GetComponent<AudioSource> ().Play ();
-						
-					}
 					Collider2D[] colliders = Physics2D.OverlapPointAll (touchPos);
 										//Look through all the colliders the our mouse pointer collides with
 					for (int i = 0; i < colliders.Length; i++) {
 						//Check for our required collider (collider of the gameobject this script is attached to)
 						if (colliders [i] == GetComponent<Collider2D> ()) {
+							// The brush sound plays while painting, without restarting.
+							if (AppController.IsSound && !GetComponent<AudioSource> ().isPlaying) {
+								GetComponent<AudioSource> ().Play ();
+							}
 							EatIt (new Vector2 (Input.mousePosition.x, Input.mousePosition.y));
 							detected = true;
 							//break out of loop, this way we don't end up eating multiple objects, only the frontmost one
@@ -209,7 +209,8 @@ public class AppearDisappearSpirite : MonoBehaviour
 			}
 
 			// Sprite is rebuilt from the shared finger texture so this object shows what was
-			// painted.
+			// painted; the one it replaces is destroyed.
+			Destroy (GetComponent<SpriteRenderer> ().sprite);
 			GetComponent<SpriteRenderer> ().sprite = Sprite.Create (AppController.fingertexture[AppController.fingerselected-1], originalSprite.rect, new Vector2 (0.5f, 0.5f), 100);
 			AppController.fingertexture[AppController.fingerselected-1].Apply ();
 			break;

@@ -162,9 +162,10 @@ public class DesignTests : SceneTest
 	}
 
 	[Fact]
-	public void PaintLandsUnderTheFingerOnAnyScreenUpToTheFirstRowAndColumn ()
+	public void PaintAndErasingLandUnderTheFingerOnAnyScreenUpToTheFirstRowAndColumn ()
 	{
 		Painter (960);
+		Painter (960, AppearDisappearSpirite.ACTION.DISAPPEAR, AppearDisappearSpirite.WORK_ON.DRAG);
 		AppController.isColored = true;
 		Texture2D paint = AppController.fingertexture [0];
 		float left = 640 - AppController.getMWidth (40) / 2, bottom = 480 - AppController.getMHeight (40) / 2;
@@ -173,6 +174,9 @@ public class DesignTests : SceneTest
 		Assert.Equal (0, paint.GetPixel (10, 13).a);
 		TapScreen (left, bottom);
 		Assert.Equal (1, paint.GetPixel (0, 0).a);
+		Vector3 spot = Camera.main.ScreenToWorldPoint (new Vector3 (left + 9.5f, bottom + AppController.getMHeight (9.5f)));
+		Drag (spot, spot, 1);
+		Assert.Equal (0, paint.GetPixel (10, 10).a);
 	}
 
 	[Fact]
