@@ -169,13 +169,13 @@ public class DesignTests : SceneTest
 		AppController.isColored = true;
 		Texture2D paint = AppController.fingertexture [0];
 		float left = 640 - AppController.getMWidth (40) / 2, bottom = 480 - AppController.getMHeight (40) / 2;
-		TapScreen (left + 9.5f, bottom + AppController.getMHeight (9.5f));
+		Vector3 spot = new Vector3 (left + 9.5f, bottom + AppController.getMHeight (9.5f));
+		TapScreen (spot.x, spot.y);
 		Assert.Equal (1, paint.GetPixel (10, 10).a);
 		Assert.Equal (0, paint.GetPixel (10, 13).a);
 		TapScreen (left, bottom);
 		Assert.Equal (1, paint.GetPixel (0, 0).a);
-		Vector3 spot = Camera.main.ScreenToWorldPoint (new Vector3 (left + 9.5f, bottom + AppController.getMHeight (9.5f)));
-		Drag (spot, spot, 1);
+		Drag (Camera.main.ScreenToWorldPoint (spot), Camera.main.ScreenToWorldPoint (spot), 1);
 		Assert.Equal (0, paint.GetPixel (10, 10).a);
 	}
 
